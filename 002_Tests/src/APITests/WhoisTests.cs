@@ -91,6 +91,14 @@ namespace Tests.APITests
             Assert.IsNotNull(result.RegistryData.ExpiresDate);
             Assert.GreaterOrEqual(result.RegistryData.ExpiresDate, DateTime.Now, ":-D");
         }
+
+        [Test]
+        public void ErrorDocument()
+        {
+            var service = new XmlService(Username, Password, UrlFormat);
+            var ex = Assert.Throws<WhoisApiException>(() => service.GetResponse(".foo.com"));
+            Assert.AreEqual("'.foo.com' is an invalid domain name", ex.MessageDetailed);
+        }
     }
 
     [TestFixture]
@@ -105,6 +113,15 @@ namespace Tests.APITests
             // MessageDetailed must return it unchanged, quotes included.
             var ex = new WhoisApiException(xml, null);
             Assert.AreEqual("'.foo.com' is an invalid domain name", ex.MessageDetailed);
+        }
+
+        [Test]
+        public void UrlErrorHidesPassword()
+        {
+            var service = new XmlService("user", "secret-password", "not a url {0} {1} {2}");
+            var ex = Assert.Throws<WhoisApiException>(() => service.GetResponse("google.com"));
+            StringAssert.Contains("***", ex.Message);
+            StringAssert.DoesNotContain("secret-password", ex.Message);
         }
     }
 }
