@@ -23,7 +23,7 @@ namespace WWW
                 return;
 
             DomainName.Text = response.DomainName;
-            DomainExpires.Text = response.RegistryData.ExpiresDate.ToString();
+            DomainExpires.Text = response.RegistryData?.ExpiresDate.ToString();
         }
     }
 }

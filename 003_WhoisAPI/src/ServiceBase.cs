@@ -33,7 +33,7 @@ namespace Whois.API
         public virtual T GetResponse(string domain)
         {
             // Credentials go into the URL itself, so the full URL must not be logged.
-            var url = string.Format(UrlFormat, domain, Username, Password);
+            var url = string.Format(UrlFormat, WebUtility.UrlEncode(domain), WebUtility.UrlEncode(Username), WebUtility.UrlEncode(Password));
 
             HttpWebRequest request = null;
             try

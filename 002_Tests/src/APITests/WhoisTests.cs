@@ -98,6 +98,9 @@ namespace Tests.APITests
             var service = new XmlService(Username, Password, UrlFormat);
             var ex = Assert.Throws<WhoisApiException>(() => service.GetResponse(".foo.com"));
             Assert.AreEqual("'.foo.com' is an invalid domain name", ex.MessageDetailed);
+            // A reserved character in the domain reaches the service intact, not cutting off the query.
+            ex = Assert.Throws<WhoisApiException>(() => service.GetResponse("foo.com#bar"));
+            Assert.AreEqual("'foo.com#bar' is an invalid domain name", ex.MessageDetailed);
         }
     }
 
